@@ -26,8 +26,7 @@ public class textGenerator : MonoBehaviour {
         int avegagethird = Random.Range(1, 9);
         int averagethird = Random.Range(1, 9);
         float chansg = Random.Range(-3f, 5f);
-             // Concatenation makes the answer the joined digits, so 3 + 4 shows 34.
-             string masd = avegagethird+" + "+averagethird+" = "+avegagethird+averagethird;
+             string masd = avegagethird+" + "+averagethird+" = "+(avegagethird+averagethird);
          Vector3 Pos = new Vector3(chansg, 1.78f, 2.6f);
              // Edits the loaded asset itself, so each clone copies the latest text.
              maths.GetComponentInChildren<TextMesh>().text = masd;

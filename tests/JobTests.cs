@@ -271,7 +271,10 @@ public class JobTests : Stage
 			Assert.InRange(copy.transform.position.x, -3, 5);
 			Assert.Equal(1.78f, copy.transform.position.y);
 			Assert.Equal(2.6f, copy.transform.position.z);
-			Assert.Matches(@"^[1-8] \+ [1-8] = \d+$", copy.GetComponentInChildren<TextMesh>().text);
+			string text = copy.GetComponentInChildren<TextMesh>().text;
+			Assert.Matches(@"^[1-8] \+ [1-8] = \d+$", text);
+			string[] sum = text.Split(' ');
+			Assert.Equal(int.Parse(sum[0]) + int.Parse(sum[2]), int.Parse(sum[4]));
 			Object.Destroy(copy);
 		}
 	}
