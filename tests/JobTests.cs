@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -414,5 +416,24 @@ public class JobTests : Stage
 		Assert.Equal(0, room.counter);
 		Assert.Equal(0, hall.counter);
 		Assert.Equal(new Vector3(0, 0, 0), player.transform.position);
+	}
+
+	[Fact]
+	public void The_start_plays_from_the_menu_through_every_room_and_back()
+	{
+		ProcessStartInfo start = new ProcessStartInfo("dotnet", "Example.dll") { RedirectStandardOutput = true, WorkingDirectory = AppContext.BaseDirectory };
+		using Process game = Process.Start(start);
+		System.Threading.Tasks.Task<string> output = game.StandardOutput.ReadToEndAsync();
+		if (!game.WaitForExit(60000))
+		{
+			game.Kill();
+		}
+		string[] shown = output.Result.Split('\n');
+		string[] scenes = { "menu", "BedRoomScene", "teacherScene", "closet_scene", "Gym", "closet2", "artTeacher", "wackyHall",
+			"CowRoom", "mathRoom", "endRoom", "endSceneBad", "credits", "menu", "menu" };
+		Assert.Equal(scenes, shown.Where(line => line.StartsWith("== scene ")).Select(line => line.Split(' ', ',')[2]));
+		Assert.Contains("You found : 2 quizzes", shown);
+		Assert.Contains(" That means you failed", shown);
+		Assert.Equal("== the game asked to quit", shown[^2]);
 	}
 }
