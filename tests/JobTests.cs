@@ -377,19 +377,19 @@ public class JobTests : Stage
 	[Fact]
 	public void Job18_camera_filters_draw_each_frame_through_their_material()
 	{
-		cameraToRed red = Make("camera").AddComponent<cameraToRed>();
-		red.mat = new Material();
-		red.intensity = 0.5f;
-		Engine.Step();
-		Assert.Equal(0.5f, red.mat.GetFloat("_Intensity"));
-		Assert.Same(red.mat, Engine.screen.material);
+		Filter(Make("camera").AddComponent<cameraToRed>());
 		Engine.Reset();
-		cameraScript plain = Make("camera").AddComponent<cameraScript>();
-		plain.mat = new Material();
-		plain.intensity = 0.25f;
+		Filter(Make("camera").AddComponent<cameraScript>());
+	}
+
+	static void Filter(dynamic camera)
+	{
+		Material mat = new Material();
+		camera.mat = mat;
+		camera.intensity = 0.5f;
 		Engine.Step();
-		Assert.Equal(0.25f, plain.mat.GetFloat("_Intensity"));
-		Assert.Same(plain.mat, Engine.screen.material);
+		Assert.Equal(0.5f, mat.GetFloat("_Intensity"));
+		Assert.Same(mat, Engine.screen.material);
 	}
 
 	[Fact]
