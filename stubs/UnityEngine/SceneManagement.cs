@@ -35,7 +35,7 @@ namespace UnityEngine.SceneManagement
 			{
 				return;
 			}
-			foreach (GameObject o in Engine.objects.Where(o => !o.kept).ToList())
+			foreach (GameObject o in Engine.objects.Where(o => o.transform.parent == null && !o.kept).ToList())
 			{
 				Object.Destroy(o);
 			}
