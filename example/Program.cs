@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-static class Program
+public static class Program
 {
 	static GameObject player;
 	static int loads;
@@ -112,9 +112,9 @@ static class Program
 	}
 
 	/// <summary>
-	/// The player and the inventory bar, as every room holds them.
+	/// The player and the inventory bar, as every room holds them: icons quiz0 on, inactive, and mover/Text.
 	/// </summary>
-	static void Room()
+	public static GameObject Room(int icons = 6)
 	{
 		player = Make("character", "Player");
 		player.AddComponent<Rigidbody2D>();
@@ -124,11 +124,12 @@ static class Program
 		player.AddComponent<Character>().speed = 2;
 		GameObject bar = Make("inventoryHeader");
 		GameObject panel = Make("Panel", parent: bar);
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < icons; i++)
 		{
 			Make("quiz" + i, parent: panel).SetActive(false);
 		}
 		Make("Text", parent: Make("mover", parent: bar)).AddComponent<Text>();
+		return player;
 	}
 
 	/// <summary>

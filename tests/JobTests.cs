@@ -22,7 +22,7 @@ public class JobTests : Stage
 	[Fact]
 	public void Job02_walking_sets_velocity_facing_and_mode()
 	{
-		GameObject player = Player();
+		GameObject player = Program.Room();
 		Rigidbody2D body = player.GetComponent<Rigidbody2D>();
 		Animator anim = player.GetComponent<Animator>();
 		Input.SetAxis("Horizontal", -1);
@@ -45,7 +45,7 @@ public class JobTests : Stage
 	[Fact]
 	public void Job03_a_quiz_counts_shows_its_icon_and_the_count_survives_a_load()
 	{
-		GameObject player = Player();
+		GameObject player = Program.Room();
 		Engine.Step();
 		int found = Character.getQuizNum() + 1;
 		Touch(player, Make("quiz", "quiz"));
@@ -55,7 +55,7 @@ public class JobTests : Stage
 		Assert.Null(GameObject.Find("quiz"));
 		Assert.True(Shown(found));
 		Load("Gym");
-		Player();
+		Program.Room();
 		Engine.Step();
 		Assert.True(Shown(found));
 	}
@@ -63,7 +63,7 @@ public class JobTests : Stage
 	[Fact]
 	public void Job03_a_missing_inventory_icon_is_skipped()
 	{
-		GameObject player = Player(icons: 1);
+		GameObject player = Program.Room(icons: 1);
 		Engine.Step();
 		int found = Character.getQuizNum() + 1;
 		Touch(player, Make("quiz", "quiz"));
@@ -86,7 +86,7 @@ public class JobTests : Stage
 	[Fact]
 	public void Job04_escape_loads_the_menu_and_there_asks_to_quit()
 	{
-		Escape(() => Player());
+		Escape(() => Program.Room());
 		Escape(() => Make("exit").AddComponent<exitScript>());
 	}
 
@@ -138,7 +138,7 @@ public class JobTests : Stage
 		GameObject door = Make("door");
 		door.AddComponent<teachRoomDoor>();
 		Engine.Step(599);
-		Touch(door, Player());
+		Touch(door, Program.Room());
 		Engine.Step();
 		Assert.Null(Scene);
 		Touch(door, GameObject.Find("character"));
@@ -299,7 +299,7 @@ public class JobTests : Stage
 	{
 		SetQuizzes(quizzes);
 		Load("endRoom");
-		Player();
+		Program.Room();
 		Make("speech").AddComponent<endRoomSpeech>().timeToChange = 2;
 		Engine.Step();
 		Text text = GameObject.Find("inventoryHeader/mover/Text").GetComponent<Text>();

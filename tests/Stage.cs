@@ -33,28 +33,6 @@ public abstract class Stage
 	}
 
 	/// <summary>
-	/// The player as every room holds it, with the inventory bar: icons quiz0 on, inactive, and mover/Text.
-	/// </summary>
-	protected static GameObject Player(int icons = 6)
-	{
-		GameObject player = Make("character", "Player");
-		player.AddComponent<BoxCollider2D>();
-		player.AddComponent<Rigidbody2D>();
-		player.AddComponent<Animator>();
-		player.AddComponent<SpriteRenderer>();
-		player.AddComponent<AudioSource>();
-		player.AddComponent<Character>().speed = 2;
-		GameObject header = Make("inventoryHeader");
-		GameObject panel = Make("Panel", parent: header);
-		for (int i = 0; i < icons; i++)
-		{
-			Make("quiz" + i, parent: panel).SetActive(false);
-		}
-		Make("Text", parent: Make("mover", parent: header)).AddComponent<Text>();
-		return player;
-	}
-
-	/// <summary>
 	/// A contact as the physics delivers it: the target's scripts get the other's collider.
 	/// </summary>
 	protected static void Touch(GameObject target, GameObject other)
