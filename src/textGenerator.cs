@@ -23,14 +23,14 @@ public class textGenerator : MonoBehaviour {
         {
 
         // The int Range excludes the max, so operands run from 1 to 8.
-        int avegagethird = Random.Range(1, 9);
-        int averagethird = Random.Range(1, 9);
-        float chansg = Random.Range(-3f, 5f);
-             string masd = avegagethird+" + "+averagethird+" = "+(avegagethird+averagethird);
-         Vector3 Pos = new Vector3(chansg, 1.78f, 2.6f);
+        int first = Random.Range(1, 9);
+        int second = Random.Range(1, 9);
+        float x = Random.Range(-3f, 5f);
+             string sum = first+" + "+second+" = "+(first+second);
+         Vector3 pos = new Vector3(x, 1.78f, 2.6f);
              // Edits the loaded asset itself, so each clone copies the latest text.
-             maths.GetComponentInChildren<TextMesh>().text = masd;
-             Instantiate(maths, Pos, Quaternion.identity);
+             maths.GetComponentInChildren<TextMesh>().text = sum;
+             Instantiate(maths, pos, Quaternion.identity);
         }
 	}
 }
